@@ -59,11 +59,11 @@ timeFormat = "HH:mm";
 tdRunning = System.Threading.Thread.CurrentThread;
 b4pdir = System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().GetName().CodeBase);
 cPPC="true";
-// CodeBase is a URI, so the directory comes back with a "file:\" prefix, and removing its 6
-// characters leaves a plain path. cPPC becomes "false" only when that prefix was present and the
-// platform is not Windows CE.
-if(b4pdir.StartsWith("file:\\")) {
-b4pdir=b4pdir.Remove(0,6);
+// CodeBase is a URI, so the directory comes back with a "file:\" prefix on Windows and "file:" on
+// Mono, and removing the prefix leaves a plain path. cPPC becomes "false" only when that prefix was
+// present and the platform is not Windows CE.
+if(b4pdir.StartsWith("file:")) {
+b4pdir=b4pdir.Remove(0,b4pdir.StartsWith("file:\\") ? 6 : 5);
 if (System.Environment.OSVersion.Platform != System.PlatformID.WinCE ) cPPC="false";
 }
 
