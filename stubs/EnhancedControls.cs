@@ -18,7 +18,8 @@ namespace Dbasic.EnhancedControls {
 		// Joins each event of the control that has a sub.
 		public void AddEvents(object control, string name) {
 			foreach (System.Reflection.EventInfo info in control.GetType().GetEvents()) {
-				if (b4p.htSubs.Contains(SubName(name, info.Name))) AddRunTimeEvent(control, name, info.Name, SubName(name, info.Name));
+				string subName = SubName(name, info.Name);
+				if (b4p.htSubs.Contains(subName)) AddRunTimeEvent(control, name, info.Name, subName);
 			}
 		}
 		public void AddRunTimeEvent(object control, string name, string eventName, string subName) {
@@ -32,8 +33,9 @@ namespace Dbasic.EnhancedControls {
 		public void MetapelEruim(object sender, System.EventArgs e) {
 			string name = (string)htShemotAzamim[sender];
 			foreach (System.Reflection.EventInfo info in sender.GetType().GetEvents()) {
-				if (b4p.htSubs.Contains(SubName(name, info.Name))) {
-					((Dbasic.b4p.del0)b4p.htSubs[SubName(name, info.Name)])();
+				string subName = SubName(name, info.Name);
+				if (b4p.htSubs.Contains(subName)) {
+					((Dbasic.b4p.del0)b4p.htSubs[subName])();
 					return;
 				}
 			}
