@@ -52,6 +52,15 @@ namespace Dbasic.Tests {
 		static System.Windows.Forms.MenuItem Menu(Dbasic.b4p b, string name) {
 			return (System.Windows.Forms.MenuItem)b.htControls["__main_" + name];
 		}
+		// The check marks of the Mode menu, and the Replace panel shown in Replace mode alone.
+		static void AssertModes(Dbasic.b4p b, bool match, bool split, bool replace, bool ignoreCase, bool multiline) {
+			Xunit.Assert.Equal(match, Menu(b, "mmatch").Checked);
+			Xunit.Assert.Equal(split, Menu(b, "msplit").Checked);
+			Xunit.Assert.Equal(replace, Menu(b, "mreplace").Checked);
+			Xunit.Assert.Equal(ignoreCase, Menu(b, "mignorecase").Checked);
+			Xunit.Assert.Equal(multiline, Menu(b, "mmultiline").Checked);
+			Xunit.Assert.Equal(replace, ((System.Windows.Forms.Control)b.htControls["__main_pnl1"]).Visible);
+		}
 		static System.Windows.Forms.Control Find(System.Windows.Forms.Control parent, System.Predicate<System.Windows.Forms.Control> match) {
 			foreach (System.Windows.Forms.Control child in parent.Controls) {
 				if (match(child)) return child;
@@ -103,12 +112,7 @@ namespace Dbasic.Tests {
 				Xunit.Assert.Equal(new[] { "Mode", "Menu" }, System.Linq.Enumerable.ToArray(System.Linq.Enumerable.Select(System.Linq.Enumerable.Cast<System.Windows.Forms.MenuItem>(b.mainForm.Menu.MenuItems), m => m.Text)));
 				Xunit.Assert.Equal(6, Menu(b, "moptions").MenuItems.Count);
 				Xunit.Assert.Equal(6, Menu(b, "mmenu").MenuItems.Count);
-				Xunit.Assert.True(Menu(b, "mmatch").Checked);
-				Xunit.Assert.False(Menu(b, "msplit").Checked);
-				Xunit.Assert.False(Menu(b, "mreplace").Checked);
-				Xunit.Assert.True(Menu(b, "mignorecase").Checked);
-				Xunit.Assert.True(Menu(b, "mmultiline").Checked);
-				Xunit.Assert.False(((System.Windows.Forms.Control)b.htControls["__main_pnl1"]).Visible);
+				AssertModes(b, true, false, false, true, true);
 			});
 		}
 
@@ -270,13 +274,7 @@ namespace Dbasic.Tests {
 				Xunit.Assert.True(b.mainForm.IsDisposed);
 			});
 			Xunit.Assert.Equal(new[] { "false", "false", "true", "false", "true" }, System.IO.File.ReadAllLines(SettingsFile));
-			RunAgain(b => {
-				Xunit.Assert.True(Menu(b, "mreplace").Checked);
-				Xunit.Assert.False(Menu(b, "mmatch").Checked);
-				Xunit.Assert.False(Menu(b, "mignorecase").Checked);
-				Xunit.Assert.True(Menu(b, "mmultiline").Checked);
-				Xunit.Assert.True(((System.Windows.Forms.Control)b.htControls["__main_pnl1"]).Visible);
-			});
+			RunAgain(b => AssertModes(b, false, false, true, false, true));
 		}
 
 		[Xunit.Fact]
