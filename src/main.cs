@@ -266,7 +266,8 @@ return ("");}private string __main_loadsettings(){
 	__main_mmultiline.Checked=bool.Parse(("true").ToLower(cul));
 	}
 } catch (System.Exception ex) {
-
+	// The reader is closed here too, so that savesettings can open the file again on close.
+	if (htStreams.Contains("_main_c1")) { ((IStream)htStreams["_main_c1"]).Close(); htStreams.Remove("_main_c1"); System.GC.Collect();}
 ShowError(ex, "_main_loadsettings");
 }
 return ("");}private string __main_savesettings(){
@@ -496,12 +497,12 @@ ShowError(ex, "_main_doit");return "";}
 			string color = "";
 			try {
 	markIndex=("0");
-	// Entries are read back in the order doit added them. Only the first match gets -256; every
-	// later match uses var__main_othercolor, whatever its index.
+	// Entries are read back in the order doit added them. As in the text box, matches 0, 2, 4 get
+	// -256 and matches 1, 3, 5 var__main_othercolor.
 	double lastMark=((System.Collections.ArrayList)htControls["__main_als"]).Count-(1);
 	double markNumber=(((markIndex) == "") ? 0 : double.Parse(markIndex, cul));
 	while (markNumber<=lastMark) {
-	if ((LCompareEqual(markIndex, "0"))) {
+	if (( __main_isodd(markIndex).ToString().ToLower(cul) == ("true") )) {
 	color=("-256");
 	}
 	else {

@@ -12,9 +12,9 @@ namespace Dbasic.Tests {
 			System.IO.File.Delete(SettingsFile);
 			RunAgain(action);
 		}
+		// Answers queued before the call are for dialogs that the start opens.
 		static void RunAgain(System.Action<Dbasic.b4p> action) {
 			System.Exception failure = null;
-			answers.Clear();
 			System.Threading.Thread thread = new System.Threading.Thread(() => {
 				System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
 				timer.Interval = 200;
@@ -31,19 +31,23 @@ namespace Dbasic.Tests {
 				};
 				System.EventHandler idle = null;
 				idle = (s, e) => {
+					foreach (System.Windows.Forms.Form form in System.Windows.Forms.Application.OpenForms) {
+						if (!(form is Dbasic.EnhancedControls.CEnhancedForm)) return;
+					}
 					System.Windows.Forms.Application.Idle -= idle;
 					Dbasic.b4p b = (Dbasic.b4p)System.Threading.Thread.GetData(System.Threading.Thread.GetNamedDataSlot("b4p"));
-					timer.Start();
 					try { action(b); }
 					catch (System.Exception ex) { if (failure == null) failure = ex; }
 					if (!b.mainForm.IsDisposed) b.mainForm.Close();
 				};
 				System.Windows.Forms.Application.Idle += idle;
+				timer.Start();
 				new Dbasic.b4p(new string[0]);
 			});
 			thread.SetApartmentState(System.Threading.ApartmentState.STA);
 			thread.Start();
 			thread.Join();
+			answers.Clear();
 			if (failure != null) throw failure;
 		}
 		static FastColoredTextBoxNS.FastColoredTextBox Box(Dbasic.b4p b, string name) {
@@ -130,7 +134,7 @@ namespace Dbasic.Tests {
 			Run(b => {
 				FastColoredTextBoxNS.FastColoredTextBox tb2 = Box(b, "tb2"), tb3 = Box(b, "tb3");
 				Box(b, "tb1").Text = "(a)(b)";
-				tb2.Text = "ab xab";
+				tb2.Text = "ab xab ab";
 				Xunit.Assert.Equal(-256, ColorAt(tb2, 0));
 				Xunit.Assert.Equal(-256, ColorAt(tb2, 1));
 				Xunit.Assert.Equal(-1, ColorAt(tb2, 3));
@@ -139,6 +143,9 @@ namespace Dbasic.Tests {
 				Xunit.Assert.Equal(-1, ColorAt(tb3, 0));
 				Xunit.Assert.Equal(-256, ColorAt(tb3, "Match 0: ".Length));
 				Xunit.Assert.Equal(OtherColor, ColorAt(tb3, result.IndexOf("Match 1: ") + "Match 1: ".Length));
+				// The third match is yellow again in both boxes.
+				Xunit.Assert.Equal(-256, ColorAt(tb2, 7));
+				Xunit.Assert.Equal(-256, ColorAt(tb3, result.IndexOf("Match 2: ") + "Match 2: ".Length));
 				Xunit.Assert.Equal(-23040, ColorAt(tb3, result.IndexOf("Group 1: ") + "Group 1: ".Length));
 				Xunit.Assert.Equal(-23040, ColorAt(tb3, result.LastIndexOf("Group 2: ") + "Group 2: ".Length));
 				// A changed pattern leaves no old mark behind.
@@ -275,6 +282,11 @@ namespace Dbasic.Tests {
 			});
 			Xunit.Assert.Equal(new[] { "false", "false", "true", "false", "true" }, System.IO.File.ReadAllLines(SettingsFile));
 			RunAgain(b => AssertModes(b, false, false, true, false, true));
+			// A settings file with a line missing is reported, and the exit writes it whole again.
+			System.IO.File.WriteAllLines(SettingsFile, new[] { "false", "true", "false", "true" });
+			answers.Enqueue(box => Press(box, "Yes"));
+			RunAgain(b => Menu(b, "mexit").PerformClick());
+			Xunit.Assert.Equal(new[] { "false", "true", "false", "true", "false" }, System.IO.File.ReadAllLines(SettingsFile));
 		}
 
 		[Xunit.Fact]
