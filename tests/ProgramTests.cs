@@ -19,21 +19,17 @@ namespace Dbasic.Tests {
 				System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
 				timer.Interval = 200;
 				timer.Tick += (s, e) => {
-					foreach (System.Windows.Forms.Form form in System.Windows.Forms.Application.OpenForms) {
-						if (form is Dbasic.EnhancedControls.CEnhancedForm) continue;
-						if (answers.Count > 0) answers.Dequeue()(form);
-						else {
-							failure = new System.Exception("Unexpected dialog: " + form.Text + " " + MessageOf(form));
-							form.Close();
-						}
-						return;
+					System.Windows.Forms.Form form = Dialog();
+					if (form == null) return;
+					if (answers.Count > 0) answers.Dequeue()(form);
+					else {
+						failure = new System.Exception("Unexpected dialog: " + form.Text + " " + MessageOf(form));
+						form.Close();
 					}
 				};
 				System.EventHandler idle = null;
 				idle = (s, e) => {
-					foreach (System.Windows.Forms.Form form in System.Windows.Forms.Application.OpenForms) {
-						if (!(form is Dbasic.EnhancedControls.CEnhancedForm)) return;
-					}
+					if (Dialog() != null) return;
 					System.Windows.Forms.Application.Idle -= idle;
 					Dbasic.b4p b = (Dbasic.b4p)System.Threading.Thread.GetData(System.Threading.Thread.GetNamedDataSlot("b4p"));
 					try { action(b); }
@@ -49,6 +45,13 @@ namespace Dbasic.Tests {
 			thread.Join();
 			answers.Clear();
 			if (failure != null) throw failure;
+		}
+		// The open form that is not the program's own, if any.
+		static System.Windows.Forms.Form Dialog() {
+			foreach (System.Windows.Forms.Form form in System.Windows.Forms.Application.OpenForms) {
+				if (!(form is Dbasic.EnhancedControls.CEnhancedForm)) return form;
+			}
+			return null;
 		}
 		static FastColoredTextBoxNS.FastColoredTextBox Box(Dbasic.b4p b, string name) {
 			return (FastColoredTextBoxNS.FastColoredTextBox)b.htControls["__main_" + name];
