@@ -381,7 +381,7 @@ return("");
 	__main_m.Value=(__main_re).Match(((System.Windows.Forms.Control)(__main_tb2)).Text);
 	matchIndex=("0");
 	while ((( __main_m.Success.ToString(cul).ToLower(cul) == ("true")))) {
-	if (( __main_isodd(matchIndex).ToString().ToLower(cul) == ("true") )) {
+	if (( __main_iseven(matchIndex).ToString().ToLower(cul) == ("true") )) {
 	color=("-256");
 	}
 	else {
@@ -447,7 +447,7 @@ return("");
 	__main_m.Value=(__main_re).Match(((System.Windows.Forms.Control)(__main_tb2)).Text);
 	matchIndex=("0");
 	while ((( __main_m.Success.ToString(cul).ToLower(cul) == ("true")))) {
-	if (( __main_isodd(matchIndex).ToString().ToLower(cul) == ("true") )) {
+	if (( __main_iseven(matchIndex).ToString().ToLower(cul) == ("true") )) {
 	color=("-256");
 	}
 	else {
@@ -464,7 +464,7 @@ return("");
 	__main_m.Value=(__main_re).Match(((System.Windows.Forms.Control)(__main_tb2)).Text);
 	matchIndex=("0");
 	while ((( __main_m.Success.ToString(cul).ToLower(cul) == ("true")))) {
-	if (( __main_isodd(matchIndex).ToString().ToLower(cul) == ("true") )) {
+	if (( __main_iseven(matchIndex).ToString().ToLower(cul) == ("true") )) {
 	color=("-256");
 	}
 	else {
@@ -502,7 +502,7 @@ ShowError(ex, "_main_doit");return "";}
 	double lastMark=((System.Collections.ArrayList)htControls["__main_als"]).Count-(1);
 	double markNumber=(((markIndex) == "") ? 0 : double.Parse(markIndex, cul));
 	while (markNumber<=lastMark) {
-	if (( __main_isodd(markIndex).ToString().ToLower(cul) == ("true") )) {
+	if (( __main_iseven(markIndex).ToString().ToLower(cul) == ("true") )) {
 	color=("-256");
 	}
 	else {
@@ -524,7 +524,7 @@ ShowError(ex, "_main_doit");return "";}
 return("");} catch (System.Exception ex) {
 ShowError(ex, "_main_mark1");
 return "";}
-}private bool __main_isodd(string var__main_num){
+}private bool __main_iseven(string var__main_num){
 			try {
 	// Returns true when the number divides by two with no remainder: "0" gives 0/2-0=0, so true;
 	// "3" gives 1.5-1=0.5, so false. An empty string counts as 0. Callers therefore give indexes
@@ -534,7 +534,7 @@ return "";}
 	}
 	return bool.Parse("false");
 } catch (System.Exception ex) {
-ShowError(ex, "_main_isodd");
+ShowError(ex, "_main_iseven");
 return false;} 
 }private string __main_chbi_click(){
 			try {
