@@ -147,7 +147,7 @@ var__main_pnlheight=(((((System.Windows.Forms.Control)(__main_pnl1)).Height)/(fi
 	__main_tb1.LeftIndent=((int)(0));
 	__main_tb1.ShowLineNumber=bool.Parse(("false").ToLower(cul));
 	__main_tb1.WordWrap=bool.Parse(("true").ToLower(cul));
-	((System.Windows.Forms.Control)(__main_tb1)).ForeColor=((System.Drawing.Color)(System.Drawing.Color.FromArgb(-16777216)));
+	((System.Windows.Forms.Control)(__main_tb1)).ForeColor=System.Drawing.Color.Black;
 	((System.Windows.Forms.Control)(__main_tb1)).Text=(("RegExp pattern..."));
 	__main_tb1.FontSize=(float)(12);
 	((System.Windows.Forms.Control)(__main_pnl1)).Top=(int)((((System.Windows.Forms.Control)(__main_tb1)).Top / fixY + ((System.Windows.Forms.Control)(__main_tb1)).Height / fixY) * fixY);
@@ -169,7 +169,7 @@ var__main_pnlheight=(((((System.Windows.Forms.Control)(__main_pnl1)).Height)/(fi
 	__main_tb2.LeftIndent=((int)(0));
 	__main_tb2.ShowLineNumber=bool.Parse(("false").ToLower(cul));
 	__main_tb2.WordWrap=bool.Parse(("false").ToLower(cul));
-	((System.Windows.Forms.Control)(__main_tb2)).ForeColor=((System.Drawing.Color)(System.Drawing.Color.FromArgb(-16777216)));
+	((System.Windows.Forms.Control)(__main_tb2)).ForeColor=System.Drawing.Color.Black;
 	((System.Windows.Forms.Control)(__main_tb2)).Text=(("Text..."));
 	__main_tb2.FontSize=(float)(12);
 	// tb3 gets no text-changed handler, so writing results into it never re-enters doit. tb1 and
@@ -185,7 +185,7 @@ var__main_pnlheight=(((((System.Windows.Forms.Control)(__main_pnl1)).Height)/(fi
 	__main_tb3.LeftIndent=((int)(0));
 	__main_tb3.ShowLineNumber=bool.Parse(("false").ToLower(cul));
 	__main_tb3.WordWrap=bool.Parse(("false").ToLower(cul));
-	((System.Windows.Forms.Control)(__main_tb3)).ForeColor=((System.Drawing.Color)(System.Drawing.Color.FromArgb(-16777216)));
+	((System.Windows.Forms.Control)(__main_tb3)).ForeColor=System.Drawing.Color.Black;
 	__main_tb3.FontSize=(float)(12);
 // Saved so doit can put the pattern box back to its normal colour after an error run has
 // recoloured it.
@@ -343,7 +343,7 @@ return "";}
 // run left open.
 if (err_main_doit==1) {
 err_main_doit=0;
-	((System.Windows.Forms.Control)(__main_tb1)).ForeColor=((System.Drawing.Color)(System.Drawing.Color.FromArgb(-65536))); 
+	((System.Windows.Forms.Control)(__main_tb1)).ForeColor=System.Drawing.Color.Red;
 	__main_tb2.EndUpdate();
 	__main_tb3.EndUpdate();
 return("");
@@ -382,7 +382,7 @@ return("");
 	matchIndex=("0");
 	while ((( __main_m.Success.ToString(cul).ToLower(cul) == ("true")))) {
 	if (( __main_iseven(matchIndex).ToString().ToLower(cul) == ("true") )) {
-	color=("-256");
+	color=(System.Drawing.Color.Yellow.ToArgb()).ToString(cul);
 	}
 	else {
 	color=var__main_othercolor;
@@ -448,7 +448,7 @@ return("");
 	matchIndex=("0");
 	while ((( __main_m.Success.ToString(cul).ToLower(cul) == ("true")))) {
 	if (( __main_iseven(matchIndex).ToString().ToLower(cul) == ("true") )) {
-	color=("-256");
+	color=(System.Drawing.Color.Yellow.ToArgb()).ToString(cul);
 	}
 	else {
 	color=var__main_othercolor;
@@ -465,7 +465,7 @@ return("");
 	matchIndex=("0");
 	while ((( __main_m.Success.ToString(cul).ToLower(cul) == ("true")))) {
 	if (( __main_iseven(matchIndex).ToString().ToLower(cul) == ("true") )) {
-	color=("-256");
+	color=(System.Drawing.Color.Yellow.ToArgb()).ToString(cul);
 	}
 	else {
 	color=var__main_othercolor;
@@ -498,12 +498,12 @@ ShowError(ex, "_main_doit");return "";}
 			try {
 	markIndex=("0");
 	// Entries are read back in the order doit added them. As in the text box, matches 0, 2, 4 get
-	// -256 and matches 1, 3, 5 var__main_othercolor.
+	// yellow and matches 1, 3, 5 var__main_othercolor.
 	double lastMark=((System.Collections.ArrayList)htControls["__main_als"]).Count-(1);
 	double markNumber=(((markIndex) == "") ? 0 : double.Parse(markIndex, cul));
 	while (markNumber<=lastMark) {
 	if (( __main_iseven(markIndex).ToString().ToLower(cul) == ("true") )) {
-	color=("-256");
+	color=(System.Drawing.Color.Yellow.ToArgb()).ToString(cul);
 	}
 	else {
 	color=var__main_othercolor;
@@ -528,7 +528,7 @@ return "";}
 			try {
 	// Returns true when the number divides by two with no remainder: "0" gives 0/2-0=0, so true;
 	// "3" gives 1.5-1=0.5, so false. An empty string counts as 0. Callers therefore give indexes
-	// 0, 2, 4 colour -256 and indexes 1, 3, 5 var__main_othercolor.
+	// 0, 2, 4 yellow and indexes 1, 3, 5 var__main_othercolor.
 	if (((((var__main_num) == "") ? 0 : double.Parse(var__main_num, cul)) / 2 - System.Math.Floor((((var__main_num) == "") ? 0 : double.Parse(var__main_num, cul)) / 2)).ToString(cul) == ("0")) {
 	return bool.Parse("true");
 	}
@@ -630,8 +630,8 @@ return("");} catch (System.Exception ex) {
 ShowError(ex, "_main_mrehelp_click");return "";}
 }private string __main_mload_click(){
 			try {
-// 2 is DialogResult.Cancel; any other result loads the chosen file into the source text box.
-if ((((int)(((System.Windows.Forms.CommonDialog)(__main_od)).ShowDialog()))).ToString(cul) != ("2")) {
+// Any result but Cancel loads the chosen file into the source text box.
+if (__main_od.ShowDialog() != System.Windows.Forms.DialogResult.Cancel) {
 	__main_tb2.LoadFromFile(((System.Windows.Forms.FileDialog)(__main_od)).FileName);
 }
 } catch (System.Exception ex) {
@@ -641,7 +641,7 @@ ShowError(ex, "_main_mload_click");
 return ("");}private string __main_msave_click(){
 			string fileName = "";
 			try {
-if ((((int)(((System.Windows.Forms.CommonDialog)(__main_sd)).ShowDialog()))).ToString(cul) != ("2")) {
+if (__main_sd.ShowDialog() != System.Windows.Forms.DialogResult.Cancel) {
 	fileName=((System.Windows.Forms.FileDialog)(__main_sd)).FileName;
 	// IndexOf searches only the last four characters, so ".txt" is appended unless the lower-cased
 	// name already ends with it. For example, "C:\out" becomes "C:\out.txt", while "C:\out.TXT"

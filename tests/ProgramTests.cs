@@ -4,6 +4,7 @@ namespace Dbasic.Tests {
 	public class ProgramTests {
 		static string Folder = System.IO.Path.GetDirectoryName(new System.Uri(typeof(Dbasic.b4p).Assembly.CodeBase).LocalPath);
 		static string SettingsFile = System.IO.Path.Combine(Folder, "Settings.dat");
+		static int Yellow = System.Drawing.Color.Yellow.ToArgb();
 		static int OtherColor = System.Drawing.Color.FromArgb(177, 241, 243).ToArgb();
 		// Answers for the dialogs the program will open, in order; any other dialog fails the test.
 		static System.Collections.Generic.Queue<System.Action<System.Windows.Forms.Form>> answers = new System.Collections.Generic.Queue<System.Action<System.Windows.Forms.Form>>();
@@ -138,23 +139,23 @@ namespace Dbasic.Tests {
 				FastColoredTextBoxNS.FastColoredTextBox tb2 = Box(b, "tb2"), tb3 = Box(b, "tb3");
 				Box(b, "tb1").Text = "(a)(b)";
 				tb2.Text = "ab xab ab";
-				Xunit.Assert.Equal(-256, ColorAt(tb2, 0));
-				Xunit.Assert.Equal(-256, ColorAt(tb2, 1));
+				Xunit.Assert.Equal(Yellow, ColorAt(tb2, 0));
+				Xunit.Assert.Equal(Yellow, ColorAt(tb2, 1));
 				Xunit.Assert.Equal(-1, ColorAt(tb2, 3));
 				Xunit.Assert.Equal(OtherColor, ColorAt(tb2, 4));
 				string result = tb3.Text;
 				Xunit.Assert.Equal(-1, ColorAt(tb3, 0));
-				Xunit.Assert.Equal(-256, ColorAt(tb3, "Match 0: ".Length));
+				Xunit.Assert.Equal(Yellow, ColorAt(tb3, "Match 0: ".Length));
 				Xunit.Assert.Equal(OtherColor, ColorAt(tb3, result.IndexOf("Match 1: ") + "Match 1: ".Length));
 				// The third match is yellow again in both boxes.
-				Xunit.Assert.Equal(-256, ColorAt(tb2, 7));
-				Xunit.Assert.Equal(-256, ColorAt(tb3, result.IndexOf("Match 2: ") + "Match 2: ".Length));
+				Xunit.Assert.Equal(Yellow, ColorAt(tb2, 7));
+				Xunit.Assert.Equal(Yellow, ColorAt(tb3, result.IndexOf("Match 2: ") + "Match 2: ".Length));
 				Xunit.Assert.Equal(-23040, ColorAt(tb3, result.IndexOf("Group 1: ") + "Group 1: ".Length));
 				Xunit.Assert.Equal(-23040, ColorAt(tb3, result.LastIndexOf("Group 2: ") + "Group 2: ".Length));
 				// A changed pattern leaves no old mark behind.
 				Box(b, "tb1").Text = "x";
 				Xunit.Assert.Equal(-1, ColorAt(tb2, 0));
-				Xunit.Assert.Equal(-256, ColorAt(tb2, 3));
+				Xunit.Assert.Equal(Yellow, ColorAt(tb2, 3));
 				Xunit.Assert.Equal(-1, ColorAt(tb3, "Match 0: ".Length + 1));
 			});
 		}
@@ -208,13 +209,13 @@ namespace Dbasic.Tests {
 			Run(b => {
 				Box(b, "tb2").Text = "abc";
 				Box(b, "tb1").Text = "(";
-				Xunit.Assert.Equal(-65536, Box(b, "tb1").ForeColor.ToArgb());
+				Xunit.Assert.Equal(System.Drawing.Color.Red.ToArgb(), Box(b, "tb1").ForeColor.ToArgb());
 				Box(b, "tb1").Text = "(c";
-				Xunit.Assert.Equal(-65536, Box(b, "tb1").ForeColor.ToArgb());
+				Xunit.Assert.Equal(System.Drawing.Color.Red.ToArgb(), Box(b, "tb1").ForeColor.ToArgb());
 				Box(b, "tb1").Text = "(c)";
-				Xunit.Assert.Equal(-16777216, Box(b, "tb1").ForeColor.ToArgb());
+				Xunit.Assert.Equal(System.Drawing.Color.Black.ToArgb(), Box(b, "tb1").ForeColor.ToArgb());
 				Xunit.Assert.Equal("Match 0: c\r\nGroup 1: c", Box(b, "tb3").Text);
-				Xunit.Assert.Equal(-256, ColorAt(Box(b, "tb2"), 2));
+				Xunit.Assert.Equal(Yellow, ColorAt(Box(b, "tb2"), 2));
 			});
 		}
 
