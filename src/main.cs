@@ -144,15 +144,15 @@ var__main_pnlheight=(((((System.Windows.Forms.Control)(__main_pnl1)).Height)/(fi
 	((System.Windows.Forms.Control)(__main_tb1)).Left=(int)((0) * (fixX));
 	((System.Windows.Forms.Control)(__main_tb1)).Width=(int)((System.Windows.Forms.Screen.PrimaryScreen.Bounds.Width / fixX) * fixX);
 	((System.Windows.Forms.Control)(__main_tb1)).Height=(int)((50) * (fixY));
-	__main_tb1.LeftIndent=((int)(0));
+	__main_tb1.LeftIndent=0;
 	__main_tb1.ShowLineNumber=bool.Parse(("false").ToLower(cul));
 	__main_tb1.WordWrap=bool.Parse(("true").ToLower(cul));
 	((System.Windows.Forms.Control)(__main_tb1)).ForeColor=System.Drawing.Color.Black;
 	((System.Windows.Forms.Control)(__main_tb1)).Text=(("RegExp pattern..."));
-	__main_tb1.FontSize=(float)(12);
+	__main_tb1.FontSize=12;
 	((System.Windows.Forms.Control)(__main_pnl1)).Top=(int)((((System.Windows.Forms.Control)(__main_tb1)).Top / fixY + ((System.Windows.Forms.Control)(__main_tb1)).Height / fixY) * fixY);
-	((System.Windows.Forms.Control)(__main_pnl1)).BackColor=((System.Drawing.Color)(System.Drawing.Color.FromArgb((int)(((System.Windows.Forms.Control)(__main_mform)).BackColor.ToArgb()))));
-	__main_label1.BackColor=((System.Drawing.Color)(System.Drawing.Color.FromArgb((int)(((System.Windows.Forms.Control)(__main_mform)).BackColor.ToArgb()))));
+	((System.Windows.Forms.Control)(__main_pnl1)).BackColor=System.Drawing.Color.FromArgb(((System.Windows.Forms.Control)(__main_mform)).BackColor.ToArgb());
+	__main_label1.BackColor=System.Drawing.Color.FromArgb(((System.Windows.Forms.Control)(__main_mform)).BackColor.ToArgb());
 	// tb2 sits one unit below the panel and takes half of the screen height left after 52*scaleY,
 	// the pattern box and the panel; tb3 gets the rest. For example, with a 600-pixel screen, all
 	// scale factors 1, tb1 at 50 and the panel at 26: tb2 has top 77 and height (548-26-50)/2=236,
@@ -166,12 +166,12 @@ var__main_pnlheight=(((((System.Windows.Forms.Control)(__main_pnl1)).Height)/(fi
 	((System.Windows.Forms.Control)(__main_tb2)).Width=(int)((System.Windows.Forms.Screen.PrimaryScreen.Bounds.Width / fixX) * fixX);
 	((System.Windows.Forms.Control)(__main_tb2)).Top=(int)((((System.Windows.Forms.Control)(__main_pnl1)).Height / fixY + ((System.Windows.Forms.Control)(__main_tb1)).Height / fixY + 1) * fixY);
 	((System.Windows.Forms.Control)(__main_tb2)).Height=(int)((((System.Windows.Forms.Screen.PrimaryScreen.Bounds.Height - 52 * scaleY) / fixY - ((System.Windows.Forms.Control)(__main_pnl1)).Height / fixY - ((System.Windows.Forms.Control)(__main_tb1)).Height / fixY) / 2) * fixY);
-	__main_tb2.LeftIndent=((int)(0));
+	__main_tb2.LeftIndent=0;
 	__main_tb2.ShowLineNumber=bool.Parse(("false").ToLower(cul));
 	__main_tb2.WordWrap=bool.Parse(("false").ToLower(cul));
 	((System.Windows.Forms.Control)(__main_tb2)).ForeColor=System.Drawing.Color.Black;
 	((System.Windows.Forms.Control)(__main_tb2)).Text=(("Text..."));
-	__main_tb2.FontSize=(float)(12);
+	__main_tb2.FontSize=12;
 	// tb3 gets no text-changed handler, so writing results into it never re-enters doit. tb1 and
 	// tb2 do have one, and any edit to them reruns doit.
 	if (htControls["__main_tb3"] != null) { CEnhancedObject.htShemotAzamim.Remove(htControls["__main_tb3"]);}
@@ -182,14 +182,14 @@ var__main_pnlheight=(((((System.Windows.Forms.Control)(__main_pnl1)).Height)/(fi
 	((System.Windows.Forms.Control)(__main_tb3)).Width=(int)((System.Windows.Forms.Screen.PrimaryScreen.Bounds.Width / fixX) * fixX);
 	((System.Windows.Forms.Control)(__main_tb3)).Top=(int)((((System.Windows.Forms.Control)(__main_pnl1)).Height / fixY + ((System.Windows.Forms.Control)(__main_tb1)).Height / fixY + 2 + ((System.Windows.Forms.Control)(__main_tb2)).Height / fixY) * fixY);
 	((System.Windows.Forms.Control)(__main_tb3)).Height=(int)(((System.Windows.Forms.Screen.PrimaryScreen.Bounds.Height - 52 * scaleY) / fixY - ((System.Windows.Forms.Control)(__main_tb3)).Top / fixY) * fixY);
-	__main_tb3.LeftIndent=((int)(0));
+	__main_tb3.LeftIndent=0;
 	__main_tb3.ShowLineNumber=bool.Parse(("false").ToLower(cul));
 	__main_tb3.WordWrap=bool.Parse(("false").ToLower(cul));
 	((System.Windows.Forms.Control)(__main_tb3)).ForeColor=System.Drawing.Color.Black;
-	__main_tb3.FontSize=(float)(12);
+	__main_tb3.FontSize=12;
 // Saved so doit can put the pattern box back to its normal colour after an error run has
 // recoloured it.
-var__main_clr=(((System.Drawing.Color)((System.Windows.Forms.Control)(__main_tb1)).ForeColor).ToArgb()).ToString(cul);
+var__main_clr=(((System.Windows.Forms.Control)(__main_tb1)).ForeColor.ToArgb()).ToString(cul);
 		{
 				System.Collections.ArrayList list;
 				string key;
@@ -239,7 +239,7 @@ return ("");}private string __main_loadsettings(){
 			try {
 	// var__main_settingsfile already starts with b4pdir. Path.Combine returns its second argument
 	// unchanged when that argument is a rooted path.
-	if (System.IO.File.Exists (System.IO.Path.Combine(b4pdir, var__main_settingsfile)).ToString(cul).ToLower(cul).ToLower(cul) == ("true")) {
+	if (System.IO.File.Exists (System.IO.Path.Combine(b4pdir, var__main_settingsfile)).ToString(cul).ToLower(cul) == ("true")) {
 		htStreams.Add(("_main_c1"),new CStreamReader(System.IO.Path.Combine(b4pdir, var__main_settingsfile),System.Text.Encoding.UTF8));
 		string line;
 		// Five lines are read in fixed order: Match, Split, Replace, Ignore Case, Multiline. This
@@ -356,7 +356,7 @@ return("");
 	// Old highlights are removed first, so a changed pattern never leaves stale marks in the
 	// source text.
 	__main_tb2.ClearAllStyles();
-	((System.Windows.Forms.Control)(__main_tb1)).ForeColor=((System.Drawing.Color)(System.Drawing.Color.FromArgb((int)((((var__main_clr) == "") ? 0 : double.Parse(var__main_clr, cul)) )))); 
+	((System.Windows.Forms.Control)(__main_tb1)).ForeColor=System.Drawing.Color.FromArgb((int)(((var__main_clr) == "") ? 0 : double.Parse(var__main_clr, cul)));
 	// With an empty pattern, doit stops here. The tb2 highlights are already cleared, but tb3 is
 	// not, so tb3 keeps the last result.
 	if (( ((System.Windows.Forms.Control)(__main_tb1)).Text == ("") )) {
@@ -398,10 +398,10 @@ return("");
 	((System.Windows.Forms.Control)(__main_tb3)).Text=((System.Windows.Forms.Control)(__main_tb3)).Text + text;
 	// The appended text always ends with the match, so its start in tb3 is the new length minus
 	// the match length. For example, "Match 0: abc" is 12 characters, giving start 9 and length 3.
-	start= ((double)((System.Windows.Forms.Control)(__main_tb3)).Text.Length - (double)(__main_m).Length).ToString(cul);
+	start= (((System.Windows.Forms.Control)(__main_tb3)).Text.Length - (__main_m).Length).ToString(cul);
 	((System.Collections.ArrayList)htControls["__main_als"]).Add(start);
 	((System.Collections.ArrayList)htControls["__main_all"]).Add(((__main_m).Length).ToString(cul));
-	__main_tb2.MarkRange((int)(double)(__main_m).Index, (int)(double)(__main_m).Length, ((System.Drawing.Color)(System.Drawing.Color.FromArgb((int)(((((System.Windows.Forms.Control)(__main_tb2)).ForeColor.ToArgb())))))), ((System.Drawing.Color)(System.Drawing.Color.FromArgb((int)((((color) == "") ? 0 : double.Parse(color, cul))))))); 
+	__main_tb2.MarkRange((__main_m).Index, (__main_m).Length, System.Drawing.Color.FromArgb(((System.Windows.Forms.Control)(__main_tb2)).ForeColor.ToArgb()), System.Drawing.Color.FromArgb((int)(((color) == "") ? 0 : double.Parse(color, cul))));
 	groupIndex=("1");
 	// Group 0 is the whole match, so listing starts at 1. It stops at the first group whose text
 	// is empty, so a later group with text after an empty one is not listed.
@@ -410,7 +410,7 @@ return("");
 	((System.Windows.Forms.Control)(__main_tb3)).Text=((System.Windows.Forms.Control)(__main_tb3)).Text + groupText;
 	// Groups follow the same rule. After "Match 0: abc", appending "\r\nGroup 1: bc" (13
 	// characters) makes the length 25, so the group starts at 23 with length 2.
-	groupStart= ((double)((System.Windows.Forms.Control)(__main_tb3)).Text.Length - (double)(__main_m).GroupLength((int)(((groupIndex) == "") ? 0 : double.Parse(groupIndex, cul)))).ToString(cul);
+	groupStart= (((System.Windows.Forms.Control)(__main_tb3)).Text.Length - (__main_m).GroupLength((int)(((groupIndex) == "") ? 0 : double.Parse(groupIndex, cul)))).ToString(cul);
 	((System.Collections.ArrayList)htControls["__main_algs"]).Add(groupStart);
 	((System.Collections.ArrayList)htControls["__main_algl"]).Add(((__main_m).GroupLength((int)(((groupIndex) == "") ? 0 : double.Parse(groupIndex, cul)))).ToString(cul));
 	groupIndex=((((groupIndex) == "") ? 0 : double.Parse(groupIndex, cul))+(1)).ToString(cul);
@@ -453,7 +453,7 @@ return("");
 	else {
 	color=var__main_othercolor;
 	}
-	__main_tb2.MarkRange((int)(double)(__main_m).Index, (int)(double)(__main_m).Length, ((System.Drawing.Color)(System.Drawing.Color.FromArgb((int)(((((System.Windows.Forms.Control)(__main_tb2)).ForeColor.ToArgb())))))), ((System.Drawing.Color)(System.Drawing.Color.FromArgb((int)((((color) == "") ? 0 : double.Parse(color, cul))))))); 
+	__main_tb2.MarkRange((__main_m).Index, (__main_m).Length, System.Drawing.Color.FromArgb(((System.Windows.Forms.Control)(__main_tb2)).ForeColor.ToArgb()), System.Drawing.Color.FromArgb((int)(((color) == "") ? 0 : double.Parse(color, cul))));
 	matchIndex=((((matchIndex) == "") ? 0 : double.Parse(matchIndex, cul))+(1)).ToString(cul);
 	__main_m.Value=(__main_m).NextMatch();
 	}
@@ -471,7 +471,7 @@ return("");
 	color=var__main_othercolor;
 	}
 	text= ("Match ") + (((((matchIndex) == "") ? 0 : double.Parse(matchIndex, cul))+(1)).ToString(cul)) + (": ");
-	__main_tb2.MarkRange((int)(double)(__main_m).Index, (int)(double)(__main_m).Length, ((System.Drawing.Color)(System.Drawing.Color.FromArgb((int)(((((System.Windows.Forms.Control)(__main_tb2)).ForeColor.ToArgb())))))), ((System.Drawing.Color)(System.Drawing.Color.FromArgb((int)((((color) == "") ? 0 : double.Parse(color, cul))))))); 
+	__main_tb2.MarkRange((__main_m).Index, (__main_m).Length, System.Drawing.Color.FromArgb(((System.Windows.Forms.Control)(__main_tb2)).ForeColor.ToArgb()), System.Drawing.Color.FromArgb((int)(((color) == "") ? 0 : double.Parse(color, cul))));
 	matchIndex=((((matchIndex) == "") ? 0 : double.Parse(matchIndex, cul))+(1)).ToString(cul);
 	__main_m.Value=(__main_m).NextMatch();
 	}
@@ -508,7 +508,7 @@ ShowError(ex, "_main_doit");return "";}
 	else {
 	color=var__main_othercolor;
 	}
-	__main_tb3.MarkRange((int)(double.Parse(((System.Collections.ArrayList)htControls["__main_als"])[(int)((((markIndex) == "") ? 0 : double.Parse(markIndex, cul)))].ToString(), cul)), (int)(double.Parse(((System.Collections.ArrayList)htControls["__main_all"])[(int)((((markIndex) == "") ? 0 : double.Parse(markIndex, cul)))].ToString(), cul)), ((System.Drawing.Color)(System.Drawing.Color.FromArgb((int)(((((System.Windows.Forms.Control)(__main_tb3)).ForeColor.ToArgb())))))), ((System.Drawing.Color)(System.Drawing.Color.FromArgb((int)((((color) == "") ? 0 : double.Parse(color, cul))))))); 
+	__main_tb3.MarkRange((int)(double.Parse(((System.Collections.ArrayList)htControls["__main_als"])[(int)((((markIndex) == "") ? 0 : double.Parse(markIndex, cul)))].ToString(), cul)), (int)(double.Parse(((System.Collections.ArrayList)htControls["__main_all"])[(int)((((markIndex) == "") ? 0 : double.Parse(markIndex, cul)))].ToString(), cul)), System.Drawing.Color.FromArgb(((System.Windows.Forms.Control)(__main_tb3)).ForeColor.ToArgb()), System.Drawing.Color.FromArgb((int)(((color) == "") ? 0 : double.Parse(color, cul))));
 	markNumber=markNumber+(1);
 	markIndex=markNumber.ToString(cul);
 	}
@@ -517,7 +517,7 @@ ShowError(ex, "_main_doit");return "";}
 	double groupNumber=(((markIndex) == "") ? 0 : double.Parse(markIndex, cul));
 	while (groupNumber<=lastGroup) {
 	// All groups get the same fixed background, drawn after the matches.
-	__main_tb3.MarkRange((int)(double.Parse(((System.Collections.ArrayList)htControls["__main_algs"])[(int)((((markIndex) == "") ? 0 : double.Parse(markIndex, cul)))].ToString(), cul)), (int)(double.Parse(((System.Collections.ArrayList)htControls["__main_algl"])[(int)((((markIndex) == "") ? 0 : double.Parse(markIndex, cul)))].ToString(), cul)), ((System.Drawing.Color)(System.Drawing.Color.FromArgb((int)(((((System.Windows.Forms.Control)(__main_tb3)).ForeColor.ToArgb())))))), ((System.Drawing.Color)(System.Drawing.Color.FromArgb(-23040)))); 
+	__main_tb3.MarkRange((int)(double.Parse(((System.Collections.ArrayList)htControls["__main_algs"])[(int)((((markIndex) == "") ? 0 : double.Parse(markIndex, cul)))].ToString(), cul)), (int)(double.Parse(((System.Collections.ArrayList)htControls["__main_algl"])[(int)((((markIndex) == "") ? 0 : double.Parse(markIndex, cul)))].ToString(), cul)), System.Drawing.Color.FromArgb(((System.Windows.Forms.Control)(__main_tb3)).ForeColor.ToArgb()), System.Drawing.Color.FromArgb(-23040));
 	groupNumber=groupNumber+(1);
 	markIndex=groupNumber.ToString(cul);
 	}
@@ -618,7 +618,7 @@ info = info + "----------------------" + "\r\n";
 info = info + "Coded by Jordan Example (c) 2011" + "\r\n";
 info = info + "FCTB control" + "\r\n";
 info = info + "(c) Casey Sample";
-((int)(System.Windows.Forms.MessageBox.Show((info), "Info", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.None, System.Windows.Forms.MessageBoxDefaultButton.Button1))).ToString(cul);
+System.Windows.Forms.MessageBox.Show((info), "Info", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.None, System.Windows.Forms.MessageBoxDefaultButton.Button1);
 return("");} catch (System.Exception ex) {
 
 ShowError(ex, "_main_minfo_click");return "";}
