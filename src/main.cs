@@ -935,8 +935,8 @@ public void CloseProgram() {
 quitFlag = true;
 shownForm = null;
 if (CEnhancedObject.htShemotAzamim != null) CEnhancedObject.htShemotAzamim.Clear();
-foreach(System.Collections.DictionaryEntry sntry in htStreams) {
-			((IStream)sntry.Value).Close();
+foreach(System.Collections.DictionaryEntry streamEntry in htStreams) {
+			((IStream)streamEntry.Value).Close();
 
 }
 htStreams.Clear();
