@@ -3,7 +3,7 @@
 namespace Door {
 	public class Object {
 		private object value;
-		// main.cs passes false; no job depends on the flag.
+		// main.cs passes false; nothing reads the flag.
 		public Object(bool flag) {
 		}
 		public object Value {

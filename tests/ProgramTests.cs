@@ -4,6 +4,7 @@ namespace Dbasic.Tests {
 	public class ProgramTests {
 		static string Folder = System.IO.Path.GetDirectoryName(new System.Uri(typeof(Dbasic.b4p).Assembly.CodeBase).LocalPath);
 		static string SettingsFile = System.IO.Path.Combine(Folder, "Settings.dat");
+		static int White = System.Drawing.Color.White.ToArgb();
 		static int Yellow = System.Drawing.Color.Yellow.ToArgb();
 		static int OtherColor = System.Drawing.Color.FromArgb(177, 241, 243).ToArgb();
 		// Answers for the dialogs the program will open, in order; any other dialog fails the test.
@@ -141,10 +142,10 @@ namespace Dbasic.Tests {
 				tb2.Text = "ab xab ab";
 				Xunit.Assert.Equal(Yellow, ColorAt(tb2, 0));
 				Xunit.Assert.Equal(Yellow, ColorAt(tb2, 1));
-				Xunit.Assert.Equal(-1, ColorAt(tb2, 3));
+				Xunit.Assert.Equal(White, ColorAt(tb2, 3));
 				Xunit.Assert.Equal(OtherColor, ColorAt(tb2, 4));
 				string result = tb3.Text;
-				Xunit.Assert.Equal(-1, ColorAt(tb3, 0));
+				Xunit.Assert.Equal(White, ColorAt(tb3, 0));
 				Xunit.Assert.Equal(Yellow, ColorAt(tb3, "Match 0: ".Length));
 				Xunit.Assert.Equal(OtherColor, ColorAt(tb3, result.IndexOf("Match 1: ") + "Match 1: ".Length));
 				// The third match is yellow again in both boxes.
@@ -154,9 +155,9 @@ namespace Dbasic.Tests {
 				Xunit.Assert.Equal(-23040, ColorAt(tb3, result.LastIndexOf("Group 2: ") + "Group 2: ".Length));
 				// A changed pattern leaves no old mark behind.
 				Box(b, "tb1").Text = "x";
-				Xunit.Assert.Equal(-1, ColorAt(tb2, 0));
+				Xunit.Assert.Equal(White, ColorAt(tb2, 0));
 				Xunit.Assert.Equal(Yellow, ColorAt(tb2, 3));
-				Xunit.Assert.Equal(-1, ColorAt(tb3, "Match 0: ".Length + 1));
+				Xunit.Assert.Equal(White, ColorAt(tb3, "Match 0: ".Length + 1));
 			});
 		}
 
