@@ -646,7 +646,7 @@ if (__main_sd.ShowDialog() != System.Windows.Forms.DialogResult.Cancel) {
 	// IndexOf searches only the last four characters, so ".txt" is appended unless the lower-cased
 	// name already ends with it. For example, "C:\out" becomes "C:\out.txt", while "C:\out.TXT"
 	// stays as it is.
-	if ((fileName.ToLower(cul).IndexOf(".txt", (int)(fileName.Length - 4d))).ToString(cul) == ((-(1d)).ToString(cul))) {
+	if (fileName.ToLower(cul).IndexOf(".txt", fileName.Length - 4) == -1) {
 	fileName=(fileName) + (".txt");
 	}
 	__main_tb3.SaveToFile(fileName, bool.Parse(("false").ToLower(cul)));
